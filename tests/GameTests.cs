@@ -126,9 +126,17 @@ public class GameTests
 		Assert.Equal(2, Count("TradeItem(Clone)"));
 		Assert.True(Levels.Click("Steel"));
 		Assert.Equal((1000, 1, 0), (Globals.playerMoney, Globals.stOneIDs[0], Globals.curInventory));
+		for (int trip = 0; trip < 8; trip++)
+		{
+			Levels.Run(1, KeyCode.Escape);
+			Dock();
+			Assert.Equal(2, Count("TradeItem(Clone)"));
+			Levels.Click("Steel");
+		}
+		Globals.playerMoney = 1200;
 		Levels.Click("UR MOMMA");
 		Assert.True(Get<SpriteRenderer>("Wings").enabled);
-		Assert.Equal("$: 400", Get<Text>("Money").text);
+		Assert.Equal(("$: 600", 0, 1), (Get<Text>("Money").text, Globals.curInventory, Globals.stInv[1]));
 	}
 
 	[Fact]
@@ -139,6 +147,8 @@ public class GameTests
 		Globals.playerMoney = 299;
 		Levels.Click("Steel");
 		Assert.Equal((299, 0), (Globals.playerMoney, Globals.curInventory));
+		Levels.Click("UR MOMMA");
+		Assert.Equal((299, false), (Globals.playerMoney, Globals.wingsAre));
 		(Globals.playerMoney, Globals.curInventory) = (1000, Globals.maxInventory);
 		Levels.Click("Steel");
 		Assert.Equal(1000, Globals.playerMoney);

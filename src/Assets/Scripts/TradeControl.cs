@@ -19,7 +19,7 @@ public class TradeControl : MonoBehaviour {
 	globalVars = GameObject.Find("Globateer").GetComponent<globalScript>();
 	
 	//Spawn Buying Thingslol
-		for(int i = 0; i < globalVars.stInv[1]; i++)
+		for(int i = 0; i < globalVars.stOneIDs.Length; i++)
 		{
 		if(globalVars.stOneIDs[i] > 0)
 		{

@@ -61,13 +61,14 @@ public class buyStuff : MonoBehaviour {
 	void Sell()
 	{
 	
-		if(idItem == 2)
+		if(idItem == 2 && cost <= globalVars.playerMoney)
 		{
 		globalVars.playerMoney -= cost;
 		globalVars.stInv[1]--;
 		globalVars.stOneIDs[stInvToClose] = 0;
 		globalVars.wingsAre = true;
 		Destroy(gameObject);
+		return;
 
 		}
 		
@@ -86,6 +87,7 @@ public class buyStuff : MonoBehaviour {
 				globalVars.invArray[i] = idItem;
 				globalVars.curInventory += 1;
 				globalVars.playerMoney -= cost;
+				globalVars.stInv[1]--;
 				globalVars.stOneIDs[stInvToClose] = 0;
 				Destroy(gameObject);
 				break;
