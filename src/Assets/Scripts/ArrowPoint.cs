@@ -6,18 +6,18 @@ public class ArrowPoint : MonoBehaviour {
 	
 	//Global Script
 	private globalScript globalVars;
-	private Vector3 tempVector;
-	private Vector3 tempVector2;
+	private Vector3 tutPosition;
+	private Vector3 piratePosition;
 	
-	private SpriteRenderer sprTo;
+	private SpriteRenderer arrowSprite;
 	
 	// Use this for initialization
 	void Start () 
 	{
-	tempVector = tutTransform.position;
-	tempVector2 = GameObject.Find("PirateArea").transform.position;
+	tutPosition = tutTransform.position;
+	piratePosition = GameObject.Find("PirateArea").transform.position;
 	
-	sprTo = GetComponentInChildren<SpriteRenderer>();
+	arrowSprite = GetComponentInChildren<SpriteRenderer>();
 	globalVars = GameObject.Find("Globateer").GetComponent<globalScript>();
 	
 	}
@@ -28,24 +28,24 @@ public class ArrowPoint : MonoBehaviour {
 	
 		if(globalVars.startQuestStage == 0)
 		{
-		Vector3 difference = -(transform.position - tempVector);
+		Vector3 difference = -(transform.position - tutPosition);
 		float rotationZ = Mathf.Atan2(difference.y, difference.x) * Mathf.Rad2Deg;
 		transform.rotation = Quaternion.AngleAxis(rotationZ, Vector3.forward);
-		sprTo.enabled = true;
+		arrowSprite.enabled = true;
 		}
 		
 		
 		else if(globalVars.startQuestStage == 2)
 		{
-		Vector3 difference = -(transform.position - tempVector2);
+		Vector3 difference = -(transform.position - piratePosition);
 		float rotationZ = Mathf.Atan2(difference.y, difference.x) * Mathf.Rad2Deg;
 		transform.rotation = Quaternion.AngleAxis(rotationZ, Vector3.forward);
-		sprTo.enabled = true;
+		arrowSprite.enabled = true;
 		}
 		
 		else
 		{
-			sprTo.enabled = false;
+			arrowSprite.enabled = false;
 		}
 	}
 }

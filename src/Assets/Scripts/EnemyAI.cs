@@ -21,11 +21,11 @@ public class EnemyAI : MonoBehaviour {
 	
 	private int attackCounter = -1;
 	
-	private Quaternion tempVector;
+	private Quaternion startRotation;
 	
 	void Start () 
 	{
-	tempVector = transform.rotation;
+	startRotation = transform.rotation;
 	playerTransform = GameObject.Find("Player").transform;
 	
 	globalVars = GameObject.Find("Globateer").GetComponent<globalScript>();
@@ -34,7 +34,7 @@ public class EnemyAI : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		Vector3 forwardY = transform.TransformDirection(Vector2.right)*10;
+		Vector3 forwardRay = transform.TransformDirection(Vector2.right)*10;
 		Vector3 difference = -(transform.position - playerTransform.position);
 		float rotationZ = Mathf.Atan2(difference.y, difference.x) * Mathf.Rad2Deg;
 
@@ -46,7 +46,7 @@ public class EnemyAI : MonoBehaviour {
 		if(Physics2D.OverlapCircle(transform.position, radiusDetect, playerMask))
 		{
 
-		if(Physics2D.Raycast(gunPlaceOne.position, forwardY, 10, playerMask) || Physics2D.Raycast(gunPlaceTwo.position, forwardY, 1, playerMask))
+		if(Physics2D.Raycast(gunPlaceOne.position, forwardRay, 10, playerMask) || Physics2D.Raycast(gunPlaceTwo.position, forwardRay, 1, playerMask))
 		{	
 			canAttack  = true;
 
@@ -79,9 +79,9 @@ public class EnemyAI : MonoBehaviour {
 		Instantiate(gunProj, gunPlaceTwo.position, transform.rotation);
 		}
 
-		float gotLength = Mathf.Sqrt(Mathf.Pow( transform.position.x - playerTransform.position.x,2 ) + Mathf.Pow ( transform.position.y - playerTransform.position.y, 2 ) );
+		float distanceToPlayer = Mathf.Sqrt(Mathf.Pow( transform.position.x - playerTransform.position.x,2 ) + Mathf.Pow ( transform.position.y - playerTransform.position.y, 2 ) );
 		
-		rigidbody2D.AddRelativeForce(Vector2.right*gotLength*15);
+		rigidbody2D.AddRelativeForce(Vector2.right*distanceToPlayer*15);
 		}
 	if(health <= 0)
 	{
@@ -94,10 +94,10 @@ public class EnemyAI : MonoBehaviour {
 	{
 		// Draws the 10 unit long gun rays and the detection radius in red
 		Gizmos.color = Color.red;
-		Vector3 forwardY = transform.TransformDirection(Vector2.right)*10;
+		Vector3 forwardRay = transform.TransformDirection(Vector2.right)*10;
 		
-		Gizmos.DrawRay(gunPlaceOne.position, forwardY);
-		Gizmos.DrawRay(gunPlaceTwo.position, forwardY);
+		Gizmos.DrawRay(gunPlaceOne.position, forwardRay);
+		Gizmos.DrawRay(gunPlaceTwo.position, forwardRay);
 		Gizmos.DrawWireSphere (transform.position, radiusDetect);
 	}
 }

@@ -5,11 +5,11 @@ public class Parallax : MonoBehaviour {
 	public Transform bgFollow;
 	public float parDegree;
 
-	private Vector3 backGup;
+	private Vector3 startPosition;
 	
 	void Start () 
 	{
-	backGup = transform.position;
+	startPosition = transform.position;
 	}
 	
 	// Update is called once per frame

@@ -24,9 +24,9 @@ public class TradeControl : MonoBehaviour {
 		if(globalVars.stOneIDs[i] > 0)
 		{
 		Vector2 itemObjPos = new Vector2(itemBPos.position.x, itemBPos.position.y-50*i);
-		GameObject btName = Instantiate(tradeItem, itemObjPos, transform.rotation) as GameObject;
-		btName.transform.SetParent(transform);
-		buyStuff buyThis = btName.GetComponent<buyStuff>();
+		GameObject buyItem = Instantiate(tradeItem, itemObjPos, transform.rotation) as GameObject;
+		buyItem.transform.SetParent(transform);
+		buyStuff buyThis = buyItem.GetComponent<buyStuff>();
 
 		buyThis.idItem = globalVars.stOneIDs[i];
 		buyThis.stInvToClose = i;
@@ -45,13 +45,13 @@ public class TradeControl : MonoBehaviour {
 			if(globalVars.invArray[i] != 0)
 			{
 				Vector2 itemObjPos = new Vector2(itemPos.position.x, itemPos.position.y-50*i);
-				GameObject thing = Instantiate(tradeItem, itemObjPos, transform.rotation) as GameObject;
-				thing.transform.SetParent(transform);
-				buyStuff thingB = thing.GetComponent<buyStuff>();
+				GameObject sellItem = Instantiate(tradeItem, itemObjPos, transform.rotation) as GameObject;
+				sellItem.transform.SetParent(transform);
+				buyStuff sellThis = sellItem.GetComponent<buyStuff>();
 				
-				thingB.idItem = globalVars.invArray[i];
-				thingB.stInvToClose = i;
-				thingB.forSale = true;
+				sellThis.idItem = globalVars.invArray[i];
+				sellThis.stInvToClose = i;
+				sellThis.forSale = true;
 			}
 		
 		}
