@@ -5,8 +5,6 @@ public class TutorialText : MonoBehaviour {
 	private globalScript globalVars;
 	// Use this for initialization
 	private UnityEngine.UI.Text txt;
-	public TutorialText()
-	{}
 	
 	void Start () 
 	{
