@@ -100,7 +100,7 @@ public class buyStuff : MonoBehaviour {
 		else
 		{
 		//SELL
-			for(int i = 0; i < 5; i++)
+			for(int i = 0; i < globalVars.stOneIDs.Length; i++)
 			{
 				if(globalVars.stOneIDs[i] == 0)
 				{
